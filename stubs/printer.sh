@@ -4,7 +4,8 @@
 set -e
 command -v cupsd >/dev/null && [ -e /usr/lib/cups/backend/cups-pdf ] ||
 	{ apt-get update && apt-get install -y cups printer-driver-cups-pdf; }
-pgrep -x cupsd >/dev/null || cupsd
-until lpstat -r | grep -qx 'scheduler is running'; do sleep 1; done
+running() { lpstat -r | grep -qx 'scheduler is running'; }
+running || cupsd
+for i in $(seq 30); do running && break; sleep 1; done
 lpstat -v PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
 lpadmin -d PDF
