@@ -47,21 +47,8 @@ namespace TextPrint
 			tabSizeBox.Value = 4;
 			addRow( "タブサイズ", tabSizeBox, null );
 
-			useHeaderBox.Text = "使用";
-			useHeaderBox.Checked = true;
-			headerStringBox.Text = "%f";
-			addRow( "ヘッダ", headerStringBox, useHeaderBox );
-			headerGapBox.DecimalPlaces = 1;
-			headerGapBox.Value = 5;
-			addRow( "ヘッダ間隔 [mm]", headerGapBox, null );
-
-			useFooterBox.Text = "使用";
-			useFooterBox.Checked = true;
-			footerStringBox.Text = "%n / %t";
-			addRow( "フッタ", footerStringBox, useFooterBox );
-			footerGapBox.DecimalPlaces = 1;
-			footerGapBox.Value = 5;
-			addRow( "フッタ間隔 [mm]", footerGapBox, null );
+			addPartRows( "ヘッダ", useHeaderBox, headerStringBox, "%f", headerGapBox );
+			addPartRows( "フッタ", useFooterBox, footerStringBox, "%n / %t", footerGapBox );
 
 			Button printButton = new Button();
 			printButton.Text = "印刷";
@@ -79,6 +66,18 @@ namespace TextPrint
 			table.Controls.Add( label );
 			table.Controls.Add( control );
 			table.Controls.Add( extra ?? new Label() );
+		}
+
+		// ヘッダまたはフッタの設定を，書式の行と間隔の行に並べる
+		private void addPartRows( string name, CheckBox use, TextBox format, string text, NumericUpDown gap )
+		{
+			use.Text = "使用";
+			use.Checked = true;
+			format.Text = text;
+			addRow( name, format, use );
+			gap.DecimalPlaces = 1;
+			gap.Value = 5;
+			addRow( name + "間隔 [mm]", gap, null );
 		}
 
 		private void browseClick( object sender, EventArgs e )
