@@ -121,7 +121,7 @@ namespace TextPrint
 				int len = 0;
 				// pos receives the number of characters that fit in the body area, and that many
 				// characters become one page.
-				e.Graphics.MeasureString( text, printConfig.MainFont, mainArea.Size, sfHeader, out pos, out len );
+				e.Graphics.MeasureString( text, printConfig.MainFont, mainArea.Size, sfBody, out pos, out len );
 				// Each entry is one page, so Count is also the total number of pages.
 				stringToPrint.Add( text.Substring( 0, pos ) );
 				text = text.Substring( pos );
