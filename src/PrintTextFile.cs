@@ -126,6 +126,8 @@ namespace TextPrint
 				stringToPrint.Add( text.Substring( 0, pos ) );
 				text = text.Substring( pos );
 			}
+			// 空のファイルも，ヘッダとフッタだけの1ページとして印刷する
+			if( stringToPrint.Count == 0 ) stringToPrint.Add( "" );
 		}
 
 		private string getFormattedString( string format, string path, int pageNum, int totalPageNum )

@@ -1,5 +1,6 @@
 using System.Drawing.Printing;
 using System.IO;
+using System.Text;
 using Xunit;
 
 namespace TextPrint.Tests
@@ -11,23 +12,16 @@ namespace TextPrint.Tests
 		[Fact]
 		public void PrintsLongFileOnSeveralPages()
 		{
-			string path = Path.GetTempFileName();
-			try
-			{
-				string[] lines = new string[150];
-				for( int i = 0; i < lines.Length; i++ ) lines[i] = ( i + 1 ) + "\t行目";
-				File.WriteAllLines( path, lines );
+			StringBuilder text = new StringBuilder();
+			for( int i = 0; i < 150; i++ ) text.AppendLine( ( i + 1 ) + "\t行目" );
+			Assert.True( printPreview( text.ToString() ) > 1 );
+		}
 
-				PrintDocument doc = new MainForm().CreateDocument( path );
-				PreviewPrintController preview = new PreviewPrintController();
-				doc.PrintController = preview;
-				doc.Print();
-				Assert.True( preview.GetPreviewPageInfo().Length > 1 );
-			}
-			finally
-			{
-				File.Delete( path );
-			}
+		/// <summary>空のファイルは，ヘッダとフッタだけの1ページになる</summary>
+		[Fact]
+		public void PrintsEmptyFileOnOnePage()
+		{
+			Assert.Equal( 1, printPreview( "" ) );
 		}
 
 		/// <summary>存在しないファイルは FileNotFoundException になる</summary>
@@ -35,6 +29,25 @@ namespace TextPrint.Tests
 		public void MissingFileThrows()
 		{
 			Assert.Throws< FileNotFoundException >( () => new MainForm().CreateDocument( "/nonexistent/file.txt" ) );
+		}
+
+		// text を書いた一時ファイルを既定の設定でプレビューに印刷し，ページ数を返す．
+		private static int printPreview( string text )
+		{
+			string path = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText( path, text );
+				PrintDocument doc = new MainForm().CreateDocument( path );
+				PreviewPrintController preview = new PreviewPrintController();
+				doc.PrintController = preview;
+				doc.Print();
+				return preview.GetPreviewPageInfo().Length;
+			}
+			finally
+			{
+				File.Delete( path );
+			}
 		}
 	}
 }
