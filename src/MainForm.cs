@@ -103,7 +103,15 @@ namespace TextPrint
 			using( PrintDialog dlg = new PrintDialog() )
 			{
 				dlg.Document = doc;
-				if( dlg.ShowDialog( this ) == DialogResult.OK ) doc.Print();
+				if( dlg.ShowDialog( this ) != DialogResult.OK ) return;
+				try
+				{
+					doc.Print();
+				}
+				catch( InvalidOperationException ex )
+				{
+					MessageBox.Show( this, ex.Message, Text );
+				}
 			}
 		}
 

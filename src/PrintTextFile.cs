@@ -122,6 +122,8 @@ namespace TextPrint
 				// pos receives the number of characters that fit in the body area, and that many
 				// characters become one page.
 				e.Graphics.MeasureString( text, printConfig.MainFont, mainArea.Size, sfBody, out pos, out len );
+				// 1文字も入らなければ，いくらページを足しても印刷できない
+				if( pos == 0 ) throw new System.InvalidOperationException( "no room to print the text between the header and the footer" );
 				// Each entry is one page, so Count is also the total number of pages.
 				stringToPrint.Add( text.Substring( 0, pos ) );
 				text = text.Substring( pos );
