@@ -135,6 +135,8 @@ namespace TextPrint
 		private string getFormattedString( string format, string path, int pageNum, int totalPageNum )
 		{
 			string file = Path.GetFileName( path );
+			// %% は，ほかの指定を置き換えた後で % に戻す
+			format = format.Replace( "%%", "\0"        );
 			format = format.Replace( "%f", file       );
 			format = format.Replace( "%F", file       );
 			format = format.Replace( "%p", path       );
@@ -143,7 +145,7 @@ namespace TextPrint
 			format = format.Replace( "%N", pageNum       .ToString() );
 			format = format.Replace( "%t", totalPageNum  .ToString() );
 			format = format.Replace( "%T", totalPageNum  .ToString() );
-			format = format.Replace( "%%", "%"         );
+			format = format.Replace( "\0", "%"         );
 
 			return format;
 		}
