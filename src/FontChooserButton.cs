@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using FontDialog = System.Windows.Forms.FontDialog;
-
 namespace TextPrint
 {
 	/// <summary>フォント変更イベントの処理関数</summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
-using StreamReader = System.IO.StreamReader;
 
 namespace TextPrint
 {
@@ -77,7 +76,6 @@ namespace TextPrint
 				// measured for the height.
 				header = getFormattedString( printConfig.HeaderString, filePath, 888, 888 );
 				SizeF size = e.Graphics.MeasureString( header, printConfig.HeaderFont, mainArea.Size, sfHeader );
-				double sizeW = System.Math.Ceiling( size.Width );
 				int sizeH = (int)System.Math.Ceiling( size.Height );
 
 				headerArea = new Rectangle( mainArea.X, mainArea.Y, mainArea.Width, sizeH );
@@ -92,7 +90,6 @@ namespace TextPrint
 			{
 				string footer = getFormattedString( printConfig.FooterString, filePath, 888, 888 );
 				SizeF size = e.Graphics.MeasureString( footer, printConfig.FooterFont, mainArea.Size, sfHeader );
-				double sizeW = System.Math.Ceiling( size.Width );
 				int sizeH = (int)System.Math.Ceiling( size.Height );
 
 				// The footer sits at the bottom of the area that remains after the header was
