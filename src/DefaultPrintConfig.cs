@@ -8,9 +8,9 @@ namespace TextPrint {
     public class DefaultPrintConfig : PrintConfig {
         private readonly bool useHeader;
         private readonly bool useFooter;
-        private readonly System.Drawing.Font mainFont;
-        private readonly System.Drawing.Font headerFont;
-        private readonly System.Drawing.Font footerFont;
+        private readonly Font mainFont;
+        private readonly Font headerFont;
+        private readonly Font footerFont;
         private readonly float headerGap;
         private readonly float footerGap;
         private readonly int tabSize;
@@ -21,20 +21,20 @@ namespace TextPrint {
         /// Font objects are shared with the source, not cloned, so disposing them there also
         /// affects this copy.
         /// </summary>
-        public DefaultPrintConfig(PrintConfig v) {
-            useHeader = v.UseHeader;
-            useFooter = v.UseFooter;
-            mainFont = v.MainFont;
-            headerFont = v.HeaderFont;
-            footerFont = v.FooterFont;
-            headerGap = v.HeaderGap;
-            footerGap = v.FooterGap;
+        public DefaultPrintConfig(PrintConfig source) {
+            useHeader = source.UseHeader;
+            useFooter = source.UseFooter;
+            mainFont = source.MainFont;
+            headerFont = source.HeaderFont;
+            footerFont = source.FooterFont;
+            headerGap = source.HeaderGap;
+            footerGap = source.FooterGap;
             // Taken as given: no range check is done, so zero or negative values pass through
             // unchanged.
-            tabSize = v.TabSize;
-            headerString = v.HeaderString;
+            tabSize = source.TabSize;
+            headerString = source.HeaderString;
             // Null strings are stored as null; callers must handle that when printing.
-            footerString = v.FooterString;
+            footerString = source.FooterString;
         }
 
         public bool UseHeader {
