@@ -7,8 +7,7 @@ namespace TextPrint {
 	/// </summary>
 	class TextUtil {
 		public static Encoding GetCode(byte[] byts) {
-			Sample.TxtEnc d = new Sample.TxtEnc();
-			return d.SetFromByteArray(ref byts);
+			return new TxtEnc().SetFromByteArray(ref byts);
 		}
 	}
 }
